@@ -32,13 +32,16 @@ namespace QuartzJobsLib
             log.Info("************ JOB LISTENERS SAYS: Job was vetoted ************");
         }
 
-        /// <summary>
-        /// The success message is logged even when exception is non-null, so a failed run still
-        /// reads as successful.
-        /// </summary>
         public virtual void JobWasExecuted(JobExecutionContext context, JobExecutionException exception)
         {
-            log.Info("************ JOB LISTENERS SAYS: Job was executed successfully ************");
+            if (exception != null)
+            {
+                log.Error("************ JOB LISTENERS SAYS: Job failed ************", exception);
+            }
+            else
+            {
+                log.Info("************ JOB LISTENERS SAYS: Job was executed successfully ************");
+            }
         }
     }
 }
