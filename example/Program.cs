@@ -19,7 +19,7 @@ namespace Example
             JobDetail folder = new JobDetail { FullName = "DEFAULT.CreateFolder", JobType = typeof(CreateFolder) };
             JobDetail dynamic = new JobDetail { FullName = "DEFAULT.Dynamic", JobType = typeof(CreateFolderWithDynamicName) };
             dynamic.JobDataMap.Put(CreateFolderWithDynamicName.FOLDER_NAME, args[0]);
-            dynamic.JobDataMap.Put(CreateFolderWithDynamicName.COUNT, args[1]);
+            dynamic.JobDataMap.Put(CreateFolderWithDynamicName.COUNT, int.Parse(args[1]));
             for (int i = 0; i < 3; i++)
             {
                 scheduler.TriggerJob(folder);

@@ -40,13 +40,11 @@ namespace QuartzJobsLib
             string FullJobName = context.JobDetail.FullName;
             JobDataMap dataMap = context.JobDetail.JobDataMap;
             string folderName =dataMap.GetString(FOLDER_NAME);
-            // The count is stored back as a string; GetInt is relied on to read it as an int next
-            // time.
             int count = dataMap.GetInt(COUNT);
             Directory.CreateDirectory(@"E:\SampleUser\" + folderName + "_" + count + "_" + 
             DateTime.Now.Hour + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Second + "_" + DateTime.Now.Ticks);
             count++;
-            dataMap.Put(COUNT, count.ToString());
+            dataMap.Put(COUNT, count);
         }
 
         public List<JobParameter> jobParameters = new List<JobParameter>();

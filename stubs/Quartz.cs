@@ -50,7 +50,7 @@ namespace Quartz
 
         public int GetInt(string key)
         {
-            return Convert.ToInt32(this[key]);
+            return (int)this[key];
         }
 
         public void Put(string key, object value)
