@@ -16,8 +16,8 @@ namespace Example
             LogManager.Adapter = capture;
             Scheduler scheduler = new Scheduler();
             scheduler.AddGlobalJobListener(new QuartzJobListener());
-            JobDetail folder = new JobDetail { FullName = "DEFAULT.CreateFolder", JobType = typeof(CreateFolder) };
-            JobDetail dynamic = new JobDetail { FullName = "DEFAULT.Dynamic", JobType = typeof(CreateFolderWithDynamicName) };
+            JobDetail folder = new JobDetail { JobType = typeof(CreateFolder) };
+            JobDetail dynamic = new JobDetail { JobType = typeof(CreateFolderWithDynamicName) };
             dynamic.JobDataMap.Put(CreateFolderWithDynamicName.FOLDER_NAME, args[0]);
             dynamic.JobDataMap.Put(CreateFolderWithDynamicName.COUNT, int.Parse(args[1]));
             for (int i = 0; i < 3; i++)

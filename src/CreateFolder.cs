@@ -37,7 +37,6 @@ namespace QuartzJobsLib
         public const string COUNT = "Count";
         public virtual void Execute(JobExecutionContext context)
         {
-            string FullJobName = context.JobDetail.FullName;
             JobDataMap dataMap = context.JobDetail.JobDataMap;
             string folderName =dataMap.GetString(FOLDER_NAME);
             int count = dataMap.GetInt(COUNT);

@@ -36,7 +36,6 @@ namespace Quartz
 
     public class JobDetail
     {
-        public string FullName;
         public Type JobType;
         public JobDataMap JobDataMap = new JobDataMap();
     }
